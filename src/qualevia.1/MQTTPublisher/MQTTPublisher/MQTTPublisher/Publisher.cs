@@ -1,6 +1,5 @@
 using LogHelper;
 using MQTTnet;
-using MQTTnet.Client;
 using MQTTPublisher;
 using System.Net;
 using System.Net.Sockets;
@@ -9,7 +8,7 @@ namespace MqttPublisher
 {
     public static class Publisher
     {
-        private static MqttFactory factory = new MqttFactory();
+        private static MqttClientFactory factory = new MqttClientFactory();
         public static IMqttClient client = factory.CreateMqttClient();
         public static IMqttClient mobClient = factory.CreateMqttClient();
         public static MqttClientOptions options;
