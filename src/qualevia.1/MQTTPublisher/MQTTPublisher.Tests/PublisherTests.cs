@@ -25,10 +25,14 @@ namespace MQTTPublisher.Tests
             await subscriber.ConnectAsync(new MqttClientOptionsBuilder().WithTcpServer("localhost", 1883).Build());
             await subscriber.SubscribeAsync(Topic);
 
+            Environment.SetEnvironmentVariable("MQTT_USERNAME", "tests_user");
+            Environment.SetEnvironmentVariable("MQTT_PASSWORD", "tests_password");
             Publisher.EstablishLocalConnection();
             Publisher.EstablishMobileConnection();
             Assert.True(Publisher.client.IsConnected);
             Assert.True(Publisher.mobClient.IsConnected);
+            Assert.Equal("tests_user", Publisher.options.Credentials.GetUserName(Publisher.options));
+            Assert.Equal("tests_password"u8.ToArray(), Publisher.moboptions.Credentials.GetPassword(Publisher.moboptions));
 
             var payload = JSONHelper.SerializeDtoToJSON(new { Message = "hello" });
             Publisher.PublishAsync(Topic, payload);

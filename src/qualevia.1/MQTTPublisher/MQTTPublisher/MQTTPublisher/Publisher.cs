@@ -35,7 +35,7 @@ namespace MqttPublisher
                 }
                 options = new MqttClientOptionsBuilder()
              .WithTcpServer("localhost", 1883, AddressFamily.Unspecified)
-            .WithCredentials("pub_client", "password")
+            .WithCredentials(Environment.GetEnvironmentVariable("MQTT_USERNAME"), Environment.GetEnvironmentVariable("MQTT_PASSWORD"))
         .WithKeepAlivePeriod(TimeSpan.FromMinutes(1.0))//default 15 mins
         .WithWillTopic("SW_UI_HealthCheck_GET")
         .WithWillPayload("{ \"Status\": \"offline\"}")
@@ -91,7 +91,7 @@ namespace MqttPublisher
                 moboptions = new MqttClientOptionsBuilder()
                                 .WithTcpServer(mobileIPAddress.ToString(),1883, AddressFamily.Unspecified)
                                 .WithKeepAlivePeriod(TimeSpan.FromMinutes(1.0))//default 15 mins
-                                .WithCredentials("pub_client", "password")
+                                .WithCredentials(Environment.GetEnvironmentVariable("MQTT_USERNAME"), Environment.GetEnvironmentVariable("MQTT_PASSWORD"))
                                 .WithWillRetain(false)
                                 .WithCleanSession(true)
                                 .Build();
