@@ -23,7 +23,7 @@ namespace MqttPublisher
         /// <returns></returns>
         public static T DeSerializeDtoToJSON<T>(string model)
         {
-            return (T)JsonConvert.DeserializeObject<T>(model);
+            return JsonConvert.DeserializeObject<T>(model);
         }
     }
 }
