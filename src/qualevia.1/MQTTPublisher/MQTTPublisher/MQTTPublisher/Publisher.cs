@@ -46,7 +46,7 @@ namespace MqttPublisher
             _isLocalConnecting = true;
             if (!client.IsConnected)
             {
-                var status = client.ConnectAsync(options, CancellationToken.None).Result;
+                _ = client.ConnectAsync(options, CancellationToken.None).Result;
                 _isLocalMQTTError = false;
             }
         }
@@ -101,7 +101,7 @@ namespace MqttPublisher
                     _isMobileConnecting = true;
                     if (!mobClient.IsConnected)
                     {
-                        var status = mobClient.ConnectAsync(moboptions, CancellationToken.None).Result;
+                        _ = mobClient.ConnectAsync(moboptions, CancellationToken.None).Result;
                         _isMobileMQTTError = false;
                     }
                 }
@@ -233,7 +233,7 @@ namespace MqttPublisher
                 {
                     if (client.IsConnected && !_isLocalMQTTError)
                     {
-                        var status = client.PublishAsync(applicationMessage, CancellationToken.None).Result;
+                        _ = client.PublishAsync(applicationMessage, CancellationToken.None).Result;
 
                     }
                 }
@@ -245,7 +245,7 @@ namespace MqttPublisher
                 {
                     if (mobClient.IsConnected && !_isMobileMQTTError)
                     {
-                        var mobilestatus = mobClient.PublishAsync(applicationMessage, CancellationToken.None).Result;
+                        _ = mobClient.PublishAsync(applicationMessage, CancellationToken.None).Result;
                     }
                 }
                 catch (Exception ex)
