@@ -10,7 +10,7 @@ namespace MQTTPublisher.Tests
         private const string Topic = "MQTTPublisher/Tests";
 
         /// <summary>
-        /// Publisher is static and Dispose is final, so its jobs run here in order
+        /// Publisher is static and Dispose is final, so connecting, publishing, reconnecting and disposing run here in order
         /// </summary>
         [Fact]
         public async Task ConnectsPublishesToBothReconnectsAndDisposes()
